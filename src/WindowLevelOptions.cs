@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Attaches to a GameObject but has no behaviour of its own.
+/// </summary>
+public class WindowLevelOptions : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+		
+	private void Update()
+	{
+	}
+}
