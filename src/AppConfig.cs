@@ -1,0 +1,6 @@
+/// <summary>
+/// Settings of the app as a whole; none are read yet.
+/// </summary>
+public class AppConfig
+{
+}

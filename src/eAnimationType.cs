@@ -1,0 +1,4 @@
+public enum eAnimationType
+{
+    _eUnityAnimation = 0
+}

@@ -1,0 +1,5 @@
+public enum eDotState
+{
+    _eWait = 0,
+    _eRise = 1
+}
