@@ -1,0 +1,67 @@
+// The start: loads the game's scene in the engine stand-in and plays it from typed commands, one a
+// line (see README.md). Application.Quit ends it.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        int width = 1080;
+        if (args.Length == 2 && args[0] == "--width")
+            width = int.Parse(args[1]);
+
+        ExampleScene scene = ExampleScene.Load(width);
+        Engine.Frame();
+        Console.Write(scene.Show());
+
+        string line;
+        while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                continue;
+            string argument = words.Length > 1 ? words[1] : "";
+            switch (words[0])
+            {
+                case "click":
+                    if (GameObject.Find(argument) == null || GameObject.Find(argument).GetComponent<tk2dUIItem>() == null)
+                        Console.WriteLine("no active button " + argument);
+                    else
+                        scene.Click(argument);
+                    break;
+                case "tap":
+                    scene.Tap();
+                    break;
+                case "key":
+                    if (argument == "space")
+                        scene.Key(KeyCode.Space);
+                    else if (argument == "escape")
+                        scene.Key(KeyCode.Escape);
+                    else
+                        Console.WriteLine("keys: space, escape");
+                    break;
+                case "focus":
+                    scene.Focus();
+                    break;
+                case "wait":
+                    scene.Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+                    break;
+                case "show":
+                    Engine.Frame();
+                    Console.Write(scene.Show());
+                    break;
+                case "export":
+                    scene.ExportLevels();
+                    break;
+                case "quit":
+                    return 0;
+                default:
+                    Console.WriteLine("commands: click NAME, tap, key space, key escape, focus, wait SECONDS, show, export, quit");
+                    break;
+            }
+        }
+        return 0;
+    }
+}
