@@ -371,9 +371,12 @@ public class AppController : MonoBehaviour
     {
         int     _iLvl = _item.transform.GetComponent<ButtonLevel>().GetLevelNum();
 
-        // Levels numbered above the unlocked count are ignored.
+        // Levels numbered above the unlocked count show the locked-level message instead.
         if ( _iLvl > _scrSceneLevel._iUnlockedLevels )
-            return;  
+        {
+            showLockedLevel();
+            return;
+        }
 
         string  _sPath = _item.transform.GetComponent<ButtonLevel>().GetLevelPath();
 
@@ -661,7 +664,7 @@ public class AppController : MonoBehaviour
 
     public TextConfig GetConfigTexts()
     {
-        return null;
+        return _configManager._confText;
     }
 
     public GameConfig GetConfigGame()

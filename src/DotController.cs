@@ -88,8 +88,6 @@ public class DotController : MonoBehaviour
 		
 		_cCollider = GetComponent<BoxCollider>();
 		
-		_scrShakeCamera = _components._goMainCamera.GetComponent<ShakeCamera>();
-		
 		_audioSource = GetComponent<AudioSource>();
 		
 		_psExplosion = _components._goExplosion.GetComponent<ParticleSystem>();
