@@ -80,12 +80,14 @@ public class ExampleScene
         AudioSource music = App.GetComponent<AudioSource>();
         sb.AppendLine("scene: " + App._eActualScene + " (" + App._scrActualScene.name + ")");
         sb.AppendLine("music: " + (music.clip == null ? "none" : music.clip.name) + (music.isPlaying ? ", playing" : ", stopped"));
+        foreach (GameObject camera in new[] { Camera, CameraSecond })
+            sb.AppendLine("camera " + camera.name + (camera.activeSelf ? " on" : " off") + " at " + camera.transform.position);
         foreach (EasyFontTextMesh label in Object.FindObjectsOfType<EasyFontTextMesh>())
             if (!levelPart(label) && !string.IsNullOrEmpty(label.Text))
                 sb.AppendLine("label " + label.name + ": " + label.Text.Replace("\n", " / "));
         foreach (tk2dSprite sprite in Object.FindObjectsOfType<tk2dSprite>())
             if (!levelPart(sprite) && sprite.spriteName != null && sprite.name != "Sprite" && sprite.transform.localScale != Vector3.zero)
-                sb.AppendLine("sprite " + sprite.name + ": " + sprite.spriteName);
+                sb.AppendLine("sprite " + (sprite.transform.parent == null ? "" : sprite.transform.parent.name + "/") + sprite.name + ": " + sprite.spriteName);
         ButtonLevel[] levels = Object.FindObjectsOfType<ButtonLevel>();
         if (levels.Length > 0)
             sb.AppendLine("levels open: " + string.Join(" ", levels.Where(l => l.IsUnlocked()).Select(l => l.GetLevelNum() + (l.IsCompleted() ? "(done)" : "")))
