@@ -345,6 +345,8 @@ public class ExampleScene
             _animShow = Clip("messageShow", 0.3f),
             _animHide = Clip("messageHide", 0.3f)
         };
+        // Hidden until a message is shown.
+        go.SetActive(false);
         return go;
     }
 
