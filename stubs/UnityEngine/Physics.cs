@@ -19,13 +19,7 @@ namespace UnityEngine
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += force / mass * Engine.FrameTime; break;
-                case ForceMode.Acceleration: velocity += force * Engine.FrameTime; break;
-                case ForceMode.Impulse: velocity += force / mass; break;
-                case ForceMode.VelocityChange: velocity += force; break;
-            }
+            velocity += mode == ForceMode.Impulse ? force / mass : force / mass * Engine.FrameTime;
         }
     }
 
