@@ -278,7 +278,6 @@ public class ExampleScene
         {
             GameObject button = characters[i] = Button<ButtonCharacter>((i + 1) + ".Character", content, "buttonSelectCharacter");
             GameObject frame = Obj("Frame", button);
-            frame.transform.parent = button.transform;
             Obj("Bg", frame).AddComponent<tk2dSlicedSprite>();
             GameObject unlock = Obj("Unlock", button);
             Sprite("Character", unlock, "p" + (i + 1));

@@ -26,7 +26,8 @@ public static class Program
             switch (words[0])
             {
                 case "click":
-                    if (GameObject.Find(argument) == null || GameObject.Find(argument).GetComponent<tk2dUIItem>() == null)
+                    GameObject target = GameObject.Find(argument);
+                    if (target == null || target.GetComponent<tk2dUIItem>() == null)
                         Console.WriteLine("no active button " + argument);
                     else
                         scene.Click(argument);

@@ -236,6 +236,14 @@ namespace UnityEngine
                         boxes.Add(box);
                 }
             }
+            // Each box's place, size and body are worked out once for the step, not once a pair.
+            var bounds = new (Vector3 centre, float w, float h, bool body)[boxes.Count];
+            for (int i = 0; i < boxes.Count; i++)
+            {
+                BoxCollider box = boxes[i];
+                Vector3 scale = box.transform.Lossy;
+                bounds[i] = (box.transform.position, Math.Abs(box.size.x * scale.x), Math.Abs(box.size.y * scale.y), box.GetComponent<Rigidbody>() != null);
+            }
             HashSet<(Collider, Collider)> old = contacts;
             contacts = new HashSet<(Collider, Collider)>();
             var sends = new List<(Collider, Collider, string)>();
@@ -244,9 +252,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
                     BoxCollider a = boxes[i], b = boxes[j];
-                    if (ReferenceEquals(a.gameObject, b.gameObject) || !Overlap(a, b))
-                        continue;
-                    if (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null)
+                    if (ReferenceEquals(a.gameObject, b.gameObject) || !(bounds[i].body || bounds[j].body) || !Overlap(bounds[i], bounds[j]))
                         continue;
                     contacts.Add((a, b));
                     sends.Add((a, b, old.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter"));
@@ -262,13 +268,9 @@ namespace UnityEngine
             }
         }
 
-        private static bool Overlap(BoxCollider a, BoxCollider b)
+        private static bool Overlap((Vector3 centre, float w, float h, bool body) a, (Vector3 centre, float w, float h, bool body) b)
         {
-            Vector3 pa = a.transform.position, pb = b.transform.position;
-            Vector3 sa = a.transform.Lossy, sb = b.transform.Lossy;
-            float wa = Math.Abs(a.size.x * sa.x), ha = Math.Abs(a.size.y * sa.y);
-            float wb = Math.Abs(b.size.x * sb.x), hb = Math.Abs(b.size.y * sb.y);
-            return Math.Abs(pa.x - pb.x) < (wa + wb) / 2f && Math.Abs(pa.y - pb.y) < (ha + hb) / 2f;
+            return Math.Abs(a.centre.x - b.centre.x) < (a.w + b.w) / 2f && Math.Abs(a.centre.y - b.centre.y) < (a.h + b.h) / 2f;
         }
 
         // Sends the message to every component on to's object, with the other collider.

@@ -9,19 +9,16 @@ namespace UnityEngine
     public class Animation : Component
     {
         public AnimationClip clip;
-        internal string played;
 
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
             isPlaying = clip != null;
-            played = isPlaying ? clip.name : null;
         }
 
         public void Play(string name)
         {
-            played = name;
             isPlaying = true;
         }
 
@@ -42,15 +39,15 @@ namespace UnityEngine
         public float volume = 1f;
         public bool playOnAwake = true;
         private bool playing;
-        private long startFrame;
+        private double startTime;
 
         // From Play until Stop, or until the clip's length has passed.
-        public bool isPlaying => playing && clip != null && (Engine.frame - startFrame) / 60.0 < clip.length;
+        public bool isPlaying => playing && clip != null && Engine.Now - startTime < clip.length;
 
         public void Play()
         {
             playing = clip != null;
-            startFrame = Engine.frame;
+            startTime = Engine.Now;
         }
 
         public void Stop()
