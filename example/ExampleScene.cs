@@ -22,12 +22,13 @@ public class ExampleScene
     public GameObject ColorSwitcher, FinishLine;
 
     /// <summary>
-    /// Builds and wakes a fresh scene on a screen of the given width.
+    /// Builds and wakes a fresh scene on a device with the given screen width and language.
     /// </summary>
-    public static ExampleScene Load(int width)
+    public static ExampleScene Load(int width, SystemLanguage language = SystemLanguage.English)
     {
         Engine.Reset();
         Screen.width = width;
+        Application.systemLanguage = language;
         ExampleScene scene = new ExampleScene();
         scene.build();
         Engine.Wake();
@@ -97,10 +98,25 @@ public class ExampleScene
             DotController dot = Player.GetComponent<DotController>();
             Transform container = Game._components._goGameContainer.transform;
             for (int i = 0; i < container.childCount; i++)
-                sb.AppendLine("obstacle " + container.GetChild(i).name + " at " + container.GetChild(i).position.y.ToString("0.00"));
+            {
+                Transform obstacle = container.GetChild(i);
+                sb.AppendLine("obstacle " + obstacle.name + " at " + obstacle.position.y.ToString("0.00"));
+                foreach (Element part in obstacle.GetComponentsInChildren<Element>(false))
+                    sb.AppendLine("  part " + obstacle.name + " at (" + part.transform.position.x.ToString("0.00") + ", "
+                        + part.transform.position.y.ToString("0.00") + ") " + colour(part.GetComponent<tk2dSprite>().color));
+            }
             sb.AppendLine("dot: " + Player.transform.position + " " + dot._eActualColor + ", view " + ScrollArea.transform.position.y.ToString("0.00"));
         }
         return sb.ToString();
+    }
+
+    // Names a part's colour as the dot's: the n-th of the game's colours is eColor n + 1.
+    private eColor colour(Color color)
+    {
+        for (int i = 0; i < 4; i++)
+            if (Game.GetColor(i) == color)
+                return (eColor)(i + 1);
+        return eColor._eNO;
     }
 
     private static bool levelPart(Component c)

@@ -8,11 +8,18 @@ public static class Program
 {
     public static int Main(string[] args)
     {
+        const string commands = "commands: click NAME, tap, key space, key escape, focus, wait SECONDS, show, export, quit";
         int width = 1080;
-        if (args.Length == 2 && args[0] == "--width")
-            width = int.Parse(args[1]);
+        SystemLanguage language = SystemLanguage.English;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            if (args[i] == "--width")
+                width = int.Parse(args[i + 1]);
+            else if (args[i] == "--language")
+                language = Enum.Parse<SystemLanguage>(args[i + 1]);
+        }
 
-        ExampleScene scene = ExampleScene.Load(width);
+        ExampleScene scene = ExampleScene.Load(width, language);
         Engine.Frame();
         Console.Write(scene.Show());
 
@@ -47,7 +54,10 @@ public static class Program
                     scene.Focus();
                     break;
                 case "wait":
-                    scene.Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+                    if (float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+                        scene.Wait(seconds);
+                    else
+                        Console.WriteLine(commands);
                     break;
                 case "show":
                     Engine.Frame();
@@ -59,7 +69,7 @@ public static class Program
                 case "quit":
                     return 0;
                 default:
-                    Console.WriteLine("commands: click NAME, tap, key space, key escape, focus, wait SECONDS, show, export, quit");
+                    Console.WriteLine(commands);
                     break;
             }
         }

@@ -15,13 +15,13 @@ public static class Play
     public static readonly eColor[] Order = { eColor._eRed, eColor._eYellow, eColor._eBlue, eColor._eGreen };
 
     // A fresh scene on fresh progress (prefs may save settings first) and fixed rolls, past the menu's input block.
-    public static ExampleScene Load(int width = 1080, Action prefs = null)
+    public static ExampleScene Load(int width = 1080, Action prefs = null, SystemLanguage language = SystemLanguage.English)
     {
         PlayerPrefs.DeleteAll();
         UnityEngine.Random.InitState(7);
         if (prefs != null)
             prefs();
-        ExampleScene scene = ExampleScene.Load(width);
+        ExampleScene scene = ExampleScene.Load(width, language);
         scene.Wait(1f);
         return scene;
     }

@@ -15,10 +15,7 @@ public class RuleTests
     [InlineData(SystemLanguage.Italian, "LIVELLO FALLITO")]
     public void TextFollowsDeviceLanguage(SystemLanguage language, string lose)
     {
-        TextConfig texts = Play.Load().App.GetConfigTexts();
-        Application.systemLanguage = language;
-        texts.loadConfig(new TextConfigData());
-        Assert.Equal(lose, texts.getString(TextConfig._TEXT_LOSE));
+        Assert.Equal(lose, Play.Load(language: language).App.GetConfigTexts().getString(TextConfig._TEXT_LOSE));
     }
 
     [Fact]
