@@ -288,14 +288,13 @@ public class AppController : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggles the flag rather than setting it, so after the wait it returns to whatever value it
-    /// had before the call.
+    /// Blocks input for the wait, then enables it again.
     /// </summary>
     private IEnumerator PauseInput(float _fDelay)
     {
-        _bEnableInput = !_bEnableInput;
+        _bEnableInput = false;
         yield return new WaitForSeconds(_fDelay);
-        _bEnableInput = !_bEnableInput;
+        _bEnableInput = true;
     }
 
 

@@ -11,7 +11,7 @@ public class BottomController : MonoBehaviour {
 		other.gameObject.GetComponent<DotController>().GameOver( false );
 	}
 
-	void OnColliderEnter( Collider other )
+	void OnCollisionEnter( Collision other )
 	{
 		if( !other.gameObject.name.StartsWith("obst")){ return; }
 		other.gameObject.SetActive( false );

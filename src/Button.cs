@@ -10,7 +10,7 @@ public class Button : AudioVideoComponent
 {
 	private bool _bEnableSounds;
 
-	public virtual void Show()
+	public override void Show()
 	{
 		// Activates first so the show clip plays on an active object.
 		if(!gameObject.activeSelf)
@@ -20,7 +20,7 @@ public class Button : AudioVideoComponent
 		PlayAnimationClip(_animations._acShow);
 	}
 
-	public virtual void Hide()
+	public override void Hide()
 	{
 		PlayAnimationClip(_animations._acHide);
 	}

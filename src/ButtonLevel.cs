@@ -93,6 +93,7 @@ public class ButtonLevel : Button
 				Data.SaveLevelUnlocked(_iLevelNum);
 				_bUnlocked = true;
 				unlockLevel();
+				setLevelColor();
 				return;
 			}
 			else

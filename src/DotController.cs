@@ -30,6 +30,7 @@ public class DotController : MonoBehaviour
 		public bool _bEnable = false;
 		
 		private bool _bUpdateWin = false;
+		private IEnumerator _ieWinScene;
 		
 		private bool _bStop = false;
 		
@@ -144,9 +145,7 @@ public class DotController : MonoBehaviour
 		
 		upwardForceType = ForceMode.Impulse;
 		
-		// StopCoroutine with a freshly created enumerator does not match the instance started in
-		// GameOver.
-		StopCoroutine(winScene());
+		StopCoroutine(_ieWinScene);
 		
 		ChangeColor();
 		
@@ -217,7 +216,8 @@ public class DotController : MonoBehaviour
 			
 			_bStop = true;
 			
-			StartCoroutine(winScene());
+			_ieWinScene = winScene();
+			StartCoroutine(_ieWinScene);
 			
 		}
 	}

@@ -86,7 +86,7 @@ public class Element : MonoBehaviour
     }
 
 
-    private void OnColliderEnter(Collider other)
+    private void OnCollisionEnter(Collision other)
     {
         if (other.gameObject.name.Equals("2.Bottom"))
         {

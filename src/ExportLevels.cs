@@ -64,6 +64,7 @@ public class ExportLevels : MonoBehaviour
 	{
 		// Clearing the flag first keeps the export to one run per request.
 		_bExport = !_bExport;
+		_sExport = "[";
 		
 		for (int iLvl = 1; iLvl <= _iTotalLevels; iLvl++)
 		{

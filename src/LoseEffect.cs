@@ -62,12 +62,10 @@ public class LoseEffect : MonoBehaviour
 		// end-level 9 with 0.9 also lasts about ten.
 		if(_fShakeIntensity > 0)
 		{
-			// x and y are absolute random values rather than offsets from the saved position; only
-			// z is kept.
 			if(!_bEndScene)
-				_components._goMainCamera.transform.position = new Vector3(Random.Range(0.0f,0.05f),Random.Range(0.0f,0.05f),_v3Position.z);
+				_components._goMainCamera.transform.position = new Vector3(_v3Position.x+Random.Range(0.0f,0.05f),_v3Position.y+Random.Range(0.0f,0.05f),_v3Position.z);
 			else
-				_components._goMainCamera.transform.position = new Vector3(Random.Range(0.5f,3.9f),Random.Range(0.5f,3.9f),_v3Position.z);
+				_components._goMainCamera.transform.position = new Vector3(_v3Position.x+Random.Range(0.5f,3.9f),_v3Position.y+Random.Range(0.5f,3.9f),_v3Position.z);
 			_fShakeIntensity -= _fShakeDecay;
 		}
 		else
@@ -143,6 +141,7 @@ public class LoseEffect : MonoBehaviour
 		_tk2dSprBackground.color = _cDefColor2;
 		_components._goMainCamera.transform.position = _v3Position;
 		_fMicroPause = 0.0f;
+		_fDiffShow = 0.0f;
 		_bMicroPause = false;
 		_bEndScene = false;
 		_bEnable = false;

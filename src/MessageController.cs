@@ -20,6 +20,7 @@ public class MessageController : MonoBehaviour
 
 	private AppController _appController;
 	private Animation _animationSource;
+	private IEnumerator _ieSequence;
 
 	private tk2dSprite _tk2dSprSubject;
 	private EasyFontTextMesh _fntMessage;
@@ -59,7 +60,9 @@ public class MessageController : MonoBehaviour
 		// Activation comes first because Unity cannot start a coroutine on an inactive GameObject.
 		activate();
 
-		StartCoroutine(animationSequecny());
+		StopCoroutine(_ieSequence);
+		_ieSequence = animationSequecny();
+		StartCoroutine(_ieSequence);
 	}
 
 	private IEnumerator animationSequecny()

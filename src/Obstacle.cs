@@ -51,9 +51,8 @@ public class Obstacle : MonoBehaviour
 			}
 		}
 		if( _components._eBrhavior[ 0 ] == eBehavior._eRandom ) {
-			// Random.Range(0, 1000) gives 0..999, and integer division by 2 gives 0..499. So 998
-			// of 1000 rolls pick true.
-			_bLeftRotation = Random.Range(0, 1000) / 2 < 499 ? true : false;
+			// Random.Range(0, 1000) gives 0..999, so half of the rolls pick true.
+			_bLeftRotation = Random.Range(0, 1000) < 500 ? true : false;
 		}
 		if( _components._eBrhavior[ 0 ] == eBehavior._eMoveRight ) {
 			// Places the first part at a random x between -13 and 0. That is inside the -14.5..0

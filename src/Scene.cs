@@ -62,9 +62,6 @@ public class Scene : MonoBehaviour
         
         this._bEnablePremiumBuild = _bEnablePremiumBuild;
     
-        // Runs a second time after Init(_controller) and sets both times back to the reserve
-        // value, undoing any delays a subclass override of Init had already chained.
-        initVars();
 	    // Split('.')[1] throws when the object name has no dot.
 	    Util.WriteLog(this.GetType().ToString(), "Init(*)", "class Scene: " + base.name.Split('.')[1] + ", method Init must be overrided");
     }
@@ -106,7 +103,7 @@ public class Scene : MonoBehaviour
     public virtual void HideWithDealey(float _fDelay)
     {
         Util.WriteLog(this.GetType().ToString(), "Show()", "class Scene: " + base.name.Split('.')[1] + ", method Show must be overrided");
-        StartCoroutine(WaitForActivateElements(_fDelay));
+        StartCoroutine(WaitForHideElements(_fDelay));
         
     }
 
@@ -124,6 +121,12 @@ public class Scene : MonoBehaviour
     {
         yield return new WaitForSeconds(_fDelay);
         ShowAllElements();
+    }
+
+    private IEnumerator WaitForHideElements(float _fDelay)
+    {
+        yield return new WaitForSeconds(_fDelay);
+        HideAllElements();
     }
 
     private IEnumerator WaitForDeactivateElements()

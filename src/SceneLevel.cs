@@ -30,7 +30,7 @@ public class SceneLevel : Scene
 	private EasyFontTextMesh _fntTitle;
 
 	/// <summary>
-	/// Replaces the base overload, which only logs and resets the chained times.
+	/// Replaces the base overload, which only logs.
 	/// </summary>
 	public override void Init(AppController _controller, bool _bEnablePremiumBuild)
 	{

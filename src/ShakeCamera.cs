@@ -34,11 +34,10 @@ public class ShakeCamera : MonoBehaviour
 			{
 
 				if( !_bEndScene ) {
-					// The offsets are absolute x and y values, not added to the resting position.
-					transform.position = new Vector3( Random.Range( 0f, .05f ), Random.Range( 0f, .05f ), _v3Position.z );
+					transform.position = new Vector3( _v3Position.x + Random.Range( 0f, .05f ), _v3Position.y + Random.Range( 0f, .05f ), _v3Position.z );
 				}
 				else {
-					transform.position = new Vector3( Random.Range( 0f, 3.5f ), Random.Range( 0f, 3.5f ), _v3Position.z );
+					transform.position = new Vector3( _v3Position.x + Random.Range( 0f, 3.5f ), _v3Position.y + Random.Range( 0f, 3.5f ), _v3Position.z );
 				}
 				_fShakeIntensity -= _fShakeDecay;
 			}

@@ -139,6 +139,7 @@ public class TextConfig : MonoBehaviour
             _sAllTexts[i,_TEXT_BEST_SCORE]                    	= _configTexts._sBestScore[i];
             _sAllTexts[i,_TEXT_RULES]                    	    = _configTexts._sRules[i];
             _sAllTexts[i,_TEXT_UNLOCKED_ALL]                    = _configTexts._sUnlockAllCharacters[i];
+            _sAllTexts[i,_TEXT_ATCHIEVEMENT_ALL]                = _configTexts._sAllAchievements[i];
             _sAllTexts[i,_TEXT_LEVEL_LOCKED]                    = _configTexts._sLevelLocked[i];
             _sAllTexts[i,_TEXT_NO_STARS]                        = _configTexts._sNoStars[i];
         }
@@ -149,7 +150,6 @@ public class TextConfig : MonoBehaviour
     /// <summary>
     /// The data is assigned before initDeviceLanguage and initVar run, because initVar reads it.
     /// </summary>
-    [SerializeField]
     public void loadConfig(TextConfigData _dataTexts)
     {
         if ( !_bInited )

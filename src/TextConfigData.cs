@@ -36,6 +36,7 @@ public class TextConfigData
         "Pasa solo por el\ncolor de tu punto.\nRecoge estrellas\ny llega a la meta.~0.6",
         "Passa solo dal colore\ndel tuo punto.\nRaccogli le stelle\ne arriva al traguardo.~0.55" };
     public string[] _sUnlockAllCharacters = { "ODOMKNI VŠETKY POSTAVY~0.7", "UNLOCK ALL CHARACTERS~0.7", "ALLE FIGUREN FREISCHALTEN~0.6", "DÉBLOQUER TOUS LES PERSONNAGES~0.55", "DESBLOQUEAR TODAS AS PERSONAGENS~0.55", "DESBLOQUEAR TODOS LOS PERSONAJES~0.55", "SBLOCCA TUTTI I PERSONAGGI~0.6" };
+    public string[] _sAllAchievements = { "VŠETKY ÚSPECHY~0.7", "ALL ACHIEVEMENTS~0.7", "ALLE ERFOLGE~0.7", "TOUS LES SUCCÈS~0.7", "TODAS AS CONQUISTAS~0.6", "TODOS LOS LOGROS~0.7", "TUTTI GLI OBIETTIVI~0.7" };
     public string[] _sLevelLocked = { "Úroveň je zamknutá~0.7", "Level is locked~0.7", "Level ist gesperrt~0.7", "Niveau verrouillé~0.7", "Nível bloqueado~0.7", "Nivel bloqueado~0.7", "Livello bloccato~0.7" };
     public string[] _sNoStars = { "Málo hviezd~0.7", "Not enough stars~0.7", "Nicht genug Sterne~0.7", "Pas assez d'étoiles~0.7", "Estrelas insuficientes~0.6", "Faltan estrellas~0.7", "Stelle insufficienti~0.7" };
 }

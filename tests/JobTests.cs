@@ -146,6 +146,10 @@ public class JobTests
         int score = int.Parse(Play.Text("Score"));
         Assert.True(score > 0);
 
+        GameObject obstacle = new GameObject("obstacle");
+        GameObject.Find("2.Bottom").SendMessage("OnCollisionEnter", new Collision { gameObject = obstacle });
+        Assert.False(obstacle.activeSelf);
+
         if (byPart)
             Play.Place(s, Play.Parts(s).First(p => p.GetComponent<tk2dSprite>().color != Play.DotSprite(s).color).transform.position);
         else

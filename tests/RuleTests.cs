@@ -31,6 +31,7 @@ public class RuleTests
         Assert.Equal(1.2f, texts.getTextHeight(TextConfig._TEXT_INSTRUCTIONS), 3);
         Assert.Equal("PAUSED", texts.getString(TextConfig._TEXT_PAUSE));
         Assert.Equal(0f, texts.getTextHeight(TextConfig._TEXT_PAUSE));
+        Assert.Equal("ALL ACHIEVEMENTS", texts.getString(TextConfig._TEXT_ATCHIEVEMENT_ALL));
     }
 
     [Fact]
@@ -78,6 +79,25 @@ public class RuleTests
         Assert.Equal("0.40 0.20 0.00", Delays(shop, true));
         Assert.Equal(0.6f, shop.GetShowTime(), 3);
         Assert.Equal(0.6f, shop.GetHideTime(), 3);
+
+        menu.Init(menu._appController, false);
+        Assert.Equal(0.8f, menu.GetShowTime(), 3);
+        Assert.Equal(0.6f, menu.GetHideTime(), 3);
+    }
+
+    [Fact]
+    public void SceneHidesElementsAfterDelayAndButtonShowActivatesThroughBase()
+    {
+        Scene menu = Play.Load().App._gameScenes._goSceneMenu.GetComponent<SceneMenu>();
+        menu.HideWithDealey(0.2f);
+        Engine.Run(1f);
+        foreach (AudioVideoComponent element in menu.GetAllAnimationElements())
+            Assert.Equal(element._animations._acHide, element.GetComponent<Animation>().clip);
+
+        AudioVideoComponent button = (AudioVideoComponent)menu.GetAllAnimationElements()[0];
+        button.gameObject.SetActive(false);
+        button.Show();
+        Assert.True(button.gameObject.activeSelf);
     }
 
     [Fact]

@@ -24,7 +24,7 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
