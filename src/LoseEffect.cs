@@ -126,7 +126,6 @@ public class LoseEffect : MonoBehaviour
 	public void StartShakeEndLvl()
 	{
 		ResetShake();
-		_fDiffShow = 0.0f;
 		// Set after ResetShake, which would otherwise put back the 2.0 and 0.2 defaults.
 		_fShakeDecay = 0.9f;
 		_fShakeIntensity = 9.0f;
