@@ -65,7 +65,7 @@ public class AppController : MonoBehaviour
 
     private void Update()
     {
-        udpateBackBtn();
+        updateBackBtn();
     }
   
 
@@ -186,14 +186,14 @@ public class AppController : MonoBehaviour
     /// Escape is ignored while a transition runs, because PauseInput clears _bEnableInput for the
     /// transition's length.
     /// </summary>
-    private void udpateBackBtn()
+    private void updateBackBtn()
     {
         if ( !_bEnableInput )
             return;
 
         if (Input.GetKeyDown(KeyCode.Escape) == true)
         {
-           butttonBack();
+           navigateBack();
         }
     }
 
@@ -204,7 +204,7 @@ public class AppController : MonoBehaviour
     private void OnApplicationFocus (bool focusStatus)
     {
         if ( focusStatus && _scrActualScene == _scrSceneGame )
-            butttonBack();
+            navigateBack();
     }
 
     /// <summary>
@@ -212,7 +212,7 @@ public class AppController : MonoBehaviour
     /// return to the menu. Game goes to pause, and pause resumes the game. Game over frees the game
     /// and goes to level select.
     /// </summary>
-    private void butttonBack()
+    private void navigateBack()
     {
         if ( _eActualScene == eScenes._eSceneMenu )
         {
@@ -261,14 +261,14 @@ public class AppController : MonoBehaviour
     /// </summary>
     private void setActualScene(eScenes _eScene, Scene _scrNewScene, Scene _scrOldScene)
     {
-        float     _fDealey = 0f;
+        float     _fDelay = 0f;
 
         _eActualScene = _eScene;
 
         if ( _scrOldScene != null )
         {
 #region  VYVOLANIE ZMENY SCEN
-            _fDealey = _scrOldScene.GetHideTime();
+            _fDelay = _scrOldScene.GetHideTime();
             _scrOldScene.HideAndDeactivate();
 #endregion
         }
@@ -277,8 +277,8 @@ public class AppController : MonoBehaviour
 
         if ( _scrOldScene != null )
         {
-            _scrActualScene.ShowWithDealey(_fDealey);
-            StartCoroutine(PauseInput(_fDelay: _fDealey + _scrActualScene.GetShowTime()));
+            _scrActualScene.ShowWithDealey(_fDelay);
+            StartCoroutine(PauseInput(_fDelay + _scrActualScene.GetShowTime()));
         }
         else
         {
@@ -327,14 +327,14 @@ public class AppController : MonoBehaviour
     }
 
 /*
- *  BUTTTONS ACTIONS
+ *  BUTTONS ACTIONS
  */
     public void buttonBack()
     {
         if ( !_bEnableInput )
             return;
 
-        butttonBack();
+        navigateBack();
     }
 
     public void buttonShowLevels()
@@ -379,7 +379,7 @@ public class AppController : MonoBehaviour
 
         string  _sPath = _item.transform.GetComponent<ButtonLevel>().GetLevelPath();
 
-        swichSoundMenuGame();
+        switchSoundMenuGame();
 
         _scrSceneGame.StartGame(_sPath, _iLvl);
         setActualScene(eScenes._eSceneGame, _scrSceneGame, _scrActualScene);
@@ -422,7 +422,7 @@ public class AppController : MonoBehaviour
     {
         if ( _scrSceneGameOver.IsSuccessfullLevel() )
         {   
-            swichSoundMenuGame();
+            switchSoundMenuGame();
 
             _scrSceneGame.FreeGame();
             _scrSceneGame.StartGame(GenerateLevelPath(_scrSceneGameOver.GetLastPlayedLevel() ), _scrSceneGameOver.GetLastPlayedLevel() + _configManager._confGame._iDefIntVal);
@@ -430,7 +430,7 @@ public class AppController : MonoBehaviour
         }
         else
         {
-            swichSoundMenuGame();
+            switchSoundMenuGame();
             setActualScene(eScenes._eSceneGame, _scrSceneGame, _scrActualScene);
             _scrSceneGame.Restart2();
         }
@@ -471,7 +471,7 @@ public class AppController : MonoBehaviour
             _scrLoseEffect.StartWinShake();
 
 
-      swichSoundGameMenu();
+      switchSoundGameMenu();
 
       _scrSceneGameOver.ReloadProperty(_iLvl, _bWin);
 
@@ -533,7 +533,7 @@ public class AppController : MonoBehaviour
             return;
         } else
         {
-           showNotEnoughtStars();
+           showNotEnoughStars();
         }
     }
 
@@ -580,7 +580,7 @@ public class AppController : MonoBehaviour
         _fntTxt.Text = _configManager._confText.getString(_iTxtID);
     }
 
-    private void showNotEnoughtStars()
+    private void showNotEnoughStars()
     {
         _scrMesComponent.ShowMessage(TextConfig._TEXT_NO_STARS, eMessageType._eNoStars);
     }
@@ -603,7 +603,7 @@ public class AppController : MonoBehaviour
     /// <summary>
     /// Both volume writes happen in the same frame, so the clip plays at 0.6.
     /// </summary>
-    private void swichSoundGameMenu()
+    private void switchSoundGameMenu()
     {
         if ( !_bEnableMusic )
             return;
@@ -615,7 +615,7 @@ public class AppController : MonoBehaviour
         _audioSource.volume = 0.6f;
     }
 
-    private void swichSoundMenuGame()
+    private void switchSoundMenuGame()
     {
         if ( !_bEnableMusic )
             return;
