@@ -277,7 +277,7 @@ public class AppController : MonoBehaviour
 
         if ( _scrOldScene != null )
         {
-            _scrActualScene.ShowWithDealey(_fDelay);
+            _scrActualScene.ShowWithDelay(_fDelay);
             StartCoroutine(PauseInput(_fDelay + _scrActualScene.GetShowTime()));
         }
         else

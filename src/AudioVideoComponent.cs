@@ -126,12 +126,12 @@ public class AudioVideoComponent : MonoBehaviour
 		_source.Play();
 	}
 
-	public float GetShowAnimationLenght()
+	public float GetShowAnimationLength()
 	{
 		return _animations._acShow.length;
 	}
 
-	public float GetHideAnimationLenght()
+	public float GetHideAnimationLength()
 	{
 		return _animations._acHide.length;
 	}

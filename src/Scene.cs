@@ -30,7 +30,7 @@ public class Scene : MonoBehaviour
     public bool _bReverseAnimation;
     /// <summary>
     /// Gap added after each element's animation when delays are chained; reset to 0 by initVars, so
-    /// chained elements follow one another with no pause until SetElementAnimatnionOffset is
+    /// chained elements follow one another with no pause until SetElementAnimationOffset is
     /// called.
     /// </summary>
     private float _fDelayOffset;
@@ -83,7 +83,7 @@ public class Scene : MonoBehaviour
 	    Util.WriteLog(this.GetType().ToString(), "Show()", "class Scene: " + base.name.Split('.')[1] + ", method Show must be overrided");
     }
 
-    public virtual void ShowWithDealey(float _fDelay) 
+    public virtual void ShowWithDelay(float _fDelay) 
     {
         Util.WriteLog(this.GetType().ToString(), "Show()", "class Scene: " + base.name.Split('.')[1] + ", method Show must be overrided");
         // The object is activated before the coroutine starts, because a coroutine cannot be
@@ -100,7 +100,7 @@ public class Scene : MonoBehaviour
         Deactivate();
     }
 
-    public virtual void HideWithDealey(float _fDelay)
+    public virtual void HideWithDelay(float _fDelay)
     {
         Util.WriteLog(this.GetType().ToString(), "Show()", "class Scene: " + base.name.Split('.')[1] + ", method Show must be overrided");
         StartCoroutine(WaitForHideElements(_fDelay));
@@ -207,7 +207,7 @@ public class Scene : MonoBehaviour
             if (tmpComponent != null)
             {
                 tmpComponent.SetShowDelay(_fShowTime);
-                _fShowTime += tmpComponent.GetShowAnimationLenght() + _fDelayOffset;
+                _fShowTime += tmpComponent.GetShowAnimationLength() + _fDelayOffset;
                 
             }
         }
@@ -228,7 +228,7 @@ public class Scene : MonoBehaviour
                 AudioVideoComponent tmpComponent = _alSceneElements[i] as AudioVideoComponent;
                 tmpComponent.SetHideDelay(_fHideTime);
                 // In reverse order the step uses the show animation length, not the hide length.
-                _fHideTime += tmpComponent.GetShowAnimationLenght() + _fDelayOffset;
+                _fHideTime += tmpComponent.GetShowAnimationLength() + _fDelayOffset;
             }
 
         }
@@ -238,7 +238,7 @@ public class Scene : MonoBehaviour
             {
                 AudioVideoComponent tmpComponent = _alSceneElements[i] as AudioVideoComponent;
                 tmpComponent.SetHideDelay(_fHideTime);
-                _fHideTime += tmpComponent.GetHideAnimationLenght() + _fDelayOffset;
+                _fHideTime += tmpComponent.GetHideAnimationLength() + _fDelayOffset;
             }
         }
     }
@@ -325,7 +325,7 @@ public class Scene : MonoBehaviour
 
 
     // setters
-    public void SetElementAnimatnionOffset(float _fOffset)
+    public void SetElementAnimationOffset(float _fOffset)
     {
         _fDelayOffset = _fOffset;
     }

@@ -38,7 +38,7 @@ public class SceneGame : Scene
         initScripts();
         loadSavedCharacter();
 
-        // The start effect is left on a black screen until Show or ShowWithDealey begins the
+        // The start effect is left on a black screen until Show or ShowWithDelay begins the
         // effect.
         _srcEffStart.SetBlackScreen();
     }
@@ -220,9 +220,9 @@ public class SceneGame : Scene
     }
 
 
-    public override void ShowWithDealey(float _fDelay)
+    public override void ShowWithDelay(float _fDelay)
     {
-        base.ShowWithDealey(_fDelay);
+        base.ShowWithDelay(_fDelay);
         StartCoroutine(startEffect());
     }
 

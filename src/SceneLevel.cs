@@ -98,12 +98,12 @@ public class SceneLevel : Scene
 		}
 	}
 
-	public override void ShowWithDealey(float _fDelay)
+	public override void ShowWithDelay(float _fDelay)
 	{
 		// Reloads before the base call so a level won meanwhile shows as completed and the next
 		// one as open.
 		ReloadLevelsButtons();
-		base.ShowWithDealey(_fDelay);
+		base.ShowWithDelay(_fDelay);
 	}
 
 	public override void Show()

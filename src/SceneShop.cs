@@ -91,12 +91,12 @@ public class SceneShop : Scene
 		_fntEarnedStars.Text = string.Empty + _iEarnedStars;
 	}
 
-	public override void ShowWithDealey (float _fDelay)
+	public override void ShowWithDelay (float _fDelay)
 	{
 		// Reloads before the base call so the values are current when the show animation starts.
 		ReloadEarnedStars();
 		ReloadCharactersButtons();
-		base.ShowWithDealey (_fDelay);
+		base.ShowWithDelay (_fDelay);
 	}
 
 	public override void Show()

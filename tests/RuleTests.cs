@@ -89,7 +89,7 @@ public class RuleTests
     public void SceneHidesElementsAfterDelayAndButtonShowActivatesThroughBase()
     {
         Scene menu = Play.Load().App._gameScenes._goSceneMenu.GetComponent<SceneMenu>();
-        menu.HideWithDealey(0.2f);
+        menu.HideWithDelay(0.2f);
         Engine.Run(1f);
         foreach (AudioVideoComponent element in menu.GetAllAnimationElements())
             Assert.Equal(element._animations._acHide, element.GetComponent<Animation>().clip);
