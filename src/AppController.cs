@@ -519,7 +519,7 @@ public class AppController : MonoBehaviour
 
         if ( _scrChar.GetCharacterCost() <= _scrSceneShop.GetEarnedStars() )
         {
-            _scrChar.UnlockChadacter();
+            _scrChar.UnlockCharacter();
             _scrSceneShop.SetEarnedStars(_scrSceneShop.GetEarnedStars() - _scrChar.GetCharacterCost() );
 
             _scrSceneGame.SetCharacterID(_scrChar.GetCharacterID());   // odoslanie do hlavnej sceny

@@ -24,7 +24,7 @@ public class ButtonCharacter : Button
 	public ButtonCharComponents _components;
 
 	private bool _bUnlocked, _bSelected;
-	private int _iCharacterID, _iCharavterCost;
+	private int _iCharacterID, _iCharacterCost;
 
 	private EasyFontTextMesh _fntCharCost;
 	private ParticleSystem _psUnlocked, _psSelected;
@@ -72,7 +72,7 @@ public class ButtonCharacter : Button
 		// Character 0 is saved as unlocked and selected whenever it loads locked.
 		if(_iCharacterID == 0 && !_bUnlocked)
 		{
-			Data.SaveUblockedCharacter(_iCharacterID);
+			Data.SaveUnlockedCharacter(_iCharacterID);
 			_bUnlocked = !_bUnlocked;
 			_bSelected = true;
 			SelectCharacter();
@@ -83,8 +83,8 @@ public class ButtonCharacter : Button
 	{
 		// Cost is indexed by ID, so _CHARACTER_DATA needs an entry for every button. It is read
 		// only in Init, so ReloadButton keeps the old cost.
-		_iCharavterCost = Data._CHARACTER_DATA[_iCharacterID];
-		_fntCharCost.Text = string.Empty + _iCharavterCost;
+		_iCharacterCost = Data._CHARACTER_DATA[_iCharacterID];
+		_fntCharCost.Text = string.Empty + _iCharacterCost;
 	}
 
 	public void ReloadButton()
@@ -107,10 +107,10 @@ public class ButtonCharacter : Button
 		}
 	}
 
-	public void UnlockChadacter()
+	public void UnlockCharacter()
 	{
 		// Saves first, then shows this button as selected and plays the unlock particles.
-		Data.SaveUblockedCharacter(_iCharacterID);
+		Data.SaveUnlockedCharacter(_iCharacterID);
 		_bUnlocked = true;
 		SelectCharacter();
 		PlayUnlocked();
@@ -128,7 +128,7 @@ public class ButtonCharacter : Button
 
 	public int GetCharacterCost()
 	{
-		return _iCharavterCost;
+		return _iCharacterCost;
 	}
 
 	public void SelectCharacter()

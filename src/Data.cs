@@ -52,7 +52,7 @@ public static class Data
         return PlayerPrefs.GetInt(_sKEY_CHARACTER_UNLOCKED + _iCharacterID, _DISABLED) == _ENABLED;
     }
 
-    public static void SaveUblockedCharacter(int _iCharacterID)
+    public static void SaveUnlockedCharacter(int _iCharacterID)
     {
         PlayerPrefs.SetInt(_sKEY_CHARACTER_UNLOCKED + _iCharacterID, _ENABLED);
     }
@@ -77,7 +77,7 @@ public static class Data
         PlayerPrefs.SetInt(_sKEY_LEVEL_UNLOCKED + _iLevel, _ENABLED);
     }
 
-    public static int LoadEarnedStas()
+    public static int LoadEarnedStars()
     {
         return PlayerPrefs.GetInt(_sKEY_STARS, 0);
     }

@@ -129,7 +129,7 @@ public class DotController : MonoBehaviour
 	/// Restores physics, rotation, jump force, colour, sprite and scale to the pre-round state and
 	/// puts the dot back in wait.
 	/// </summary>
-	public void ResetCaharacter()
+	public void ResetCharacter()
 	{
 		_bUpdateWin = false;
 		_bStop = false;
@@ -203,7 +203,7 @@ public class DotController : MonoBehaviour
 			_bStop = true;
 			
 			// A loss resets immediately, while a win delays the reset through winScene.
-			ResetCaharacter();
+			ResetCharacter();
 			
 			_game.GameOver(_bWin);
 		}
@@ -446,7 +446,7 @@ public class DotController : MonoBehaviour
 			
 			if (!_game.IsGameOver())
 			{
-				ResetCaharacter();
+				ResetCharacter();
 			}
 			
 			if (!_game.IsGameOver())

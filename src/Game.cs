@@ -95,7 +95,7 @@ public class Game : MonoBehaviour
         _bGameOver = false;
         _configLevel = _LevelConfig;
         _camController.ResetCamera();
-        _dotController.ResetCaharacter();
+        _dotController.ResetCharacter();
 
         resetVars();
         createLevel();
@@ -117,7 +117,7 @@ public class Game : MonoBehaviour
     {
         _bGameOver = false;
         _camController.ResetCamera();
-		_dotController.ResetCaharacter();
+		_dotController.ResetCharacter();
 
         if (_goColorSwitcher != null)
         {

@@ -190,7 +190,7 @@ public class SceneGame : Scene
     public void GameOver(bool _bWin)
     {
         // The level score is added to the stored star total before the result screen is asked for.
-        Data.SaveEarnedStars(Data.LoadEarnedStas() + _iScore);
+        Data.SaveEarnedStars(Data.LoadEarnedStars() + _iScore);
         _appController.GameOver(_iActualLvl, _bWin);
     }
 
@@ -201,9 +201,9 @@ public class SceneGame : Scene
     }
 
     // set new _iCharacterID
-    public void SetCharacterID(int _iNewCharacterdID)
+    public void SetCharacterID(int _iNewCharacterID)
     {
-        _iCharacterID = _iNewCharacterdID;
+        _iCharacterID = _iNewCharacterID;
         _scrGame.SetCharacterID(_iCharacterID);
     }
 

@@ -142,7 +142,7 @@ public class SceneGameOver : Scene
     // reaload text for earned stars
     private void reloadEarnedStars()
     {
-        _iEarnedStars = Data.LoadEarnedStas();
+        _iEarnedStars = Data.LoadEarnedStars();
 
         _fntTotalStars.Text = "" + _iEarnedStars;
     }

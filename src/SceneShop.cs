@@ -87,7 +87,7 @@ public class SceneShop : Scene
 	{
 		// Rereads storage rather than trusting the field, so the label always matches what Data
 		// holds.
-		_iEarnedStars = Data.LoadEarnedStas();
+		_iEarnedStars = Data.LoadEarnedStars();
 		_fntEarnedStars.Text = string.Empty + _iEarnedStars;
 	}
 

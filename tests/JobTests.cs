@@ -158,7 +158,7 @@ public class JobTests
         Assert.Equal(_eSceneGameOver, s.App._eActualScene);
         Assert.Equal("5.SceneGameOver", Play.Shown(s));
         Assert.Equal("001\nLEVEL FAILED", Play.Text("ResultText"));
-        Assert.Equal(5 + score, Data.LoadEarnedStas());
+        Assert.Equal(5 + score, Data.LoadEarnedStars());
         Assert.Equal("" + (5 + score), Play.Text("TotalStars"));
         Assert.False(Data.LoadLevelCompleted(1));
         Assert.False(Data.LoadLevelUnlocked(2));
@@ -239,14 +239,14 @@ public class JobTests
         s.Click("2.Character");
         Assert.True(Data.IsCharacterUnlocked(1));
         Assert.Equal(1, Data.LoadSelectedCharacter());
-        Assert.Equal(30 - Data._CHARACTER_DATA[1], Data.LoadEarnedStas());
+        Assert.Equal(30 - Data._CHARACTER_DATA[1], Data.LoadEarnedStars());
         Assert.Equal("" + (30 - Data._CHARACTER_DATA[1]), Play.Text("EarnedStars"));
         Assert.False(GameObject.Find("2.Character").GetComponent<ButtonCharacter>()._components._goBtnLock.activeSelf);
 
         s.Click("3.Character");
         Assert.False(Data.IsCharacterUnlocked(2));
         Assert.Equal(1, Data.LoadSelectedCharacter());
-        Assert.Equal(30 - Data._CHARACTER_DATA[1], Data.LoadEarnedStas());
+        Assert.Equal(30 - Data._CHARACTER_DATA[1], Data.LoadEarnedStars());
         Assert.Equal("Not enough stars", Play.Message("1.Message")._goFntMessage.GetComponent<EasyFontTextMesh>().Text);
 
         s.Click("1.Character");
@@ -255,7 +255,7 @@ public class JobTests
         s.Click("2.Character");
         Assert.Equal(1, Data.LoadSelectedCharacter());
         Assert.Equal("p2", Play.DotSprite(s).spriteName);
-        Assert.Equal(30 - Data._CHARACTER_DATA[1], Data.LoadEarnedStas());
+        Assert.Equal(30 - Data._CHARACTER_DATA[1], Data.LoadEarnedStars());
     }
 
     [Fact]
