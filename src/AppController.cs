@@ -420,7 +420,7 @@ public class AppController : MonoBehaviour
     /// </summary>
     public void Restart()
     {
-        if ( _scrSceneGameOver.IsSuccessfullLevel() )
+        if ( _scrSceneGameOver.IsSuccessfulLevel() )
         {   
             switchSoundMenuGame();
 

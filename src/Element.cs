@@ -132,7 +132,7 @@ public class Element : MonoBehaviour
     {
         _v3StartPos = _myParent.GetPositions()[_iPosition];
 
-        if (_iPosition+1 >= _myParent.GetElemets().Length)
+        if (_iPosition+1 >= _myParent.GetElements().Length)
         {
             _iPosition = 0;
         }

@@ -135,7 +135,7 @@ public class Game : MonoBehaviour
             for (int i = 0; i < _goObstacles.Length; i++)
             {
                 // The script references are cleared along with the destroyed objects, because
-                // getObstaclePostion2 reads _scrObstacles[i - 1] while the level is rebuilt.
+                // getObstaclePosition reads _scrObstacles[i - 1] while the level is rebuilt.
                 if (_scrObstacles[i] != null)
                     _scrObstacles[i] = null;
                 if (_goObstacles[i] != null)
@@ -236,7 +236,7 @@ public class Game : MonoBehaviour
 
     private void createObstacle(GameObject _goTmpObstacle, int _iPosition)
     {
-        _goObstacles[_iPosition] = (GameObject)Instantiate(_goTmpObstacle, getObstaclePostion2(_iPosition) , transform.rotation);
+        _goObstacles[_iPosition] = (GameObject)Instantiate(_goTmpObstacle, getObstaclePosition(_iPosition) , transform.rotation);
         _goObstacles[_iPosition].transform.parent = _components._goGameContainer.transform;
         _goObstacles[_iPosition].name = _goTmpObstacle.name + "/obstacle/" + _iPosition;
 
@@ -253,7 +253,7 @@ public class Game : MonoBehaviour
     private void createFinishLine(int _iPosition)
     {
 
-        _goFinish = (GameObject)Instantiate(_components._goFinishLine, getObstaclePostion2(_iPosition) , transform.rotation);
+        _goFinish = (GameObject)Instantiate(_components._goFinishLine, getObstaclePosition(_iPosition) , transform.rotation);
         _goFinish.transform.parent = _components._goGameContainer.transform;
         _goFinish.name = "Finish";
     }
@@ -264,7 +264,7 @@ public class Game : MonoBehaviour
     /// is at y 7.75 with _fOffset 4, a plain element lands at 19.5, and a _eCircleDotTripple at
     /// 23.05.
     /// </summary>
-    private Vector3 getObstaclePostion2(int _iPosition)
+    private Vector3 getObstaclePosition(int _iPosition)
     { 
         float offsetDots = -2.5f;
         float tmpPos;
@@ -294,7 +294,7 @@ public class Game : MonoBehaviour
     /// The switcher sits above its own obstacle. Taller shapes get a larger gap, so the switcher
     /// clears the shape's top edge.
     /// </summary>
-    private Vector3 getSwitcherPostion2(int _iPosition)
+    private Vector3 getSwitcherPosition(int _iPosition)
     {
         float ypos = 4.75f;
         if (_configLevel._eElements[_iPosition] == eElementEditor._eSquareDots)
@@ -315,8 +315,7 @@ public class Game : MonoBehaviour
             ypos = 5.65f;
         if (_configLevel._eElements[_iPosition] == eElementEditor._eCircleDoubleV)
             ypos = 8.55f;
-        Vector3 v3Return = new Vector3(0, getObstaclePostion2(_iPosition).y + ypos, -1);
-        return v3Return;
+        return new Vector3(0, getObstaclePosition(_iPosition).y + ypos, -1);
     }
 
     private float getObstacleOffset(eElementEditor _eNextElement)
@@ -334,7 +333,7 @@ public class Game : MonoBehaviour
    
     private void createColorSwitcher(int _iPosition)
     {
-        _goColorSwitcher[_iPosition] = (GameObject)Instantiate(_components._goColorSwitcher, getSwitcherPostion2(_iPosition) , transform.rotation);
+        _goColorSwitcher[_iPosition] = (GameObject)Instantiate(_components._goColorSwitcher, getSwitcherPosition(_iPosition) , transform.rotation);
         _goColorSwitcher[_iPosition].transform.parent = _components._goGameContainer.transform;
         _goColorSwitcher[_iPosition].name =  "swicher/" + _iPosition;
     }

@@ -61,24 +61,24 @@ public class MessageController : MonoBehaviour
 		activate();
 
 		StopCoroutine(_ieSequence);
-		_ieSequence = animationSequecny();
+		_ieSequence = animationSequence();
 		StartCoroutine(_ieSequence);
 	}
 
-	private IEnumerator animationSequecny()
+	private IEnumerator animationSequence()
 	{
-		playAnimtionClip(_components._animShow);
+		playAnimationClip(_components._animShow);
 		// Stays on screen one second after the show clip ends.
 		yield return new WaitForSeconds(_components._animShow.length + 1.0f);
 		_animationSource.Stop();
 
-		playAnimtionClip(_components._animHide);
+		playAnimationClip(_components._animHide);
 		yield return new WaitForSeconds(_components._animHide.length);
 
 		deactivate();
 	}
 
-	private void playAnimtionClip(AnimationClip _clip)
+	private void playAnimationClip(AnimationClip _clip)
 	{
 		_animationSource.clip = _clip;
 		_animationSource.Play();

@@ -190,7 +190,7 @@ public class Obstacle : MonoBehaviour
 		}
 	}
 
-	public GameObject[] GetElemets()
+	public GameObject[] GetElements()
 	{
 		return _components._goObstaclesElements;
 	}

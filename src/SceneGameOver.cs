@@ -127,7 +127,7 @@ public class SceneGameOver : Scene
 
     private void saveLevel()
     {
-        if(IsSuccessfullLevel() == true)
+        if(IsSuccessfulLevel() == true)
         {
             Data.SaveLevelCompleted(_iActualLevel);
             // Level 200 unlocks no next level; levels below it unlock level + 1.
@@ -160,7 +160,7 @@ public class SceneGameOver : Scene
         }
     }
 
-    public bool IsSuccessfullLevel()
+    public bool IsSuccessfulLevel()
     {
         return _bLevelWin;
     }
