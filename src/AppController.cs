@@ -432,7 +432,7 @@ public class AppController : MonoBehaviour
         {
             switchSoundMenuGame();
             setActualScene(eScenes._eSceneGame, _scrSceneGame, _scrActualScene);
-            _scrSceneGame.Restart2();
+            _scrSceneGame.RestartNow();
         }
     }
 

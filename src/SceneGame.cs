@@ -26,7 +26,7 @@ public class SceneGame : Scene
     private Animation _animScore;
     private ParticleSystem _psScoreWave;
     
-    private StartEffect _srcEffStart;
+    private StartEffect _scrEffStart;
 
     // 1. Init
     public override void Init(AppController _controller)
@@ -40,7 +40,7 @@ public class SceneGame : Scene
 
         // The start effect is left on a black screen until Show or ShowWithDelay begins the
         // effect.
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
     }
 
     // init memebers
@@ -62,8 +62,8 @@ public class SceneGame : Scene
         _animScore = _components._goFntScore.GetComponent<Animation>();
         _psScoreWave = _components._goFntScore.GetComponentInChildren<ParticleSystem>();
 
-        _srcEffStart = _components._goEffShow.GetComponent<StartEffect>();
-        _srcEffStart.Init();
+        _scrEffStart = _components._goEffShow.GetComponent<StartEffect>();
+        _scrEffStart.Init();
 
         _scrBtnBack.Init();
         _scrUnvScore.Init();
@@ -97,7 +97,7 @@ public class SceneGame : Scene
     // Start completely game again from scratch
     public void StartGame(string _sLevelPath, int _iLvl)
     {
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
         _iActualLvl = _iLvl;
         _scrGame.StartGame(_appController.GetConfigManager().loadLevelWithPath(_sLevelPath, true));
         resetScore();
@@ -108,43 +108,43 @@ public class SceneGame : Scene
 
     public IEnumerator Restart(float _fdelay)
     {
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
 
         // The wait is the given delay plus 0.15, so a delay of 0.5 restarts after 0.65 seconds.
         yield return new WaitForSeconds(_fdelay + 0.15f);
 
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
         _scrGame.RestartGame();
         resetScore();
-        _srcEffStart.StartEffet();
+        _scrEffStart.StartEffet();
     }
 
-    public void Restart2()
+    public void RestartNow()
     {
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
 
-            _srcEffStart.SetBlackScreen();
+            _scrEffStart.SetBlackScreen();
             _scrGame.RestartGame();
             resetScore();
-            _srcEffStart.StartEffet();
+            _scrEffStart.StartEffet();
     }
 
     // Restart the game to its opening state
     public void RestartGame()
     {
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
         _scrGame.RestartGame();
         resetScore();
         // The screen ends on black, since StartEffet is not called here, unlike Restart and
-        // Restart2.
-        _srcEffStart.SetBlackScreen();
+        // RestartNow.
+        _scrEffStart.SetBlackScreen();
     }
 
     private IEnumerator startEffect()
     {
-        _srcEffStart.SetBlackScreen();
+        _scrEffStart.SetBlackScreen();
         yield return new WaitForSeconds(0.1f);
-        _srcEffStart.StartEffet();
+        _scrEffStart.StartEffet();
     }
 
     public void FreeGame()

@@ -13,7 +13,7 @@ public class SceneShop : Scene
 	private int _iEarnedStars, _iTmpStars;
 
 	private ButtonNavigation _scrBtnBack;
-	private ButtonCharacter[] _sprBtnChars;
+	private ButtonCharacter[] _scrBtnChars;
 	private TopPanel _scrTopPanel;
 	private ScrollContent _scrScrollContent;
 	private EasyFontTextMesh _fntTitle;
@@ -50,11 +50,11 @@ public class SceneShop : Scene
 		_scrTopPanel.Init();
 		_scrScrollContent.Init();
 
-		_sprBtnChars = new ButtonCharacter[_components._goBtnCharacters.Length];
+		_scrBtnChars = new ButtonCharacter[_components._goBtnCharacters.Length];
 		for(int a = 0; a < _components._goBtnCharacters.Length; ++a)
 		{
-			_sprBtnChars[a] = _components._goBtnCharacters[a].GetComponent<ButtonCharacter>();
-			_sprBtnChars[a].Init();
+			_scrBtnChars[a] = _components._goBtnCharacters[a].GetComponent<ButtonCharacter>();
+			_scrBtnChars[a].Init();
 		}
 
 		// Character buttons are not registered, so they get no show or hide delay of their own.
@@ -77,9 +77,9 @@ public class SceneShop : Scene
 
 	public void ReloadCharactersButtons()
 	{
-		for(int a = 0; a < _sprBtnChars.Length; ++a)
+		for(int a = 0; a < _scrBtnChars.Length; ++a)
 		{
-			_sprBtnChars[a].ReloadButton();
+			_scrBtnChars[a].ReloadButton();
 		}
 	}
 
