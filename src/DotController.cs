@@ -287,10 +287,7 @@ public class DotController : MonoBehaviour
 	 
 	#region public_methods
 		
-	/// <summary>
-	/// Hides Object.GetType and returns the dot's colour instead of its runtime type.
-	/// </summary>
-	public eColor GetType()
+	public eColor GetDotType()
 	{
 		return _eActualColor;
 	}

@@ -365,7 +365,7 @@ public class Game : MonoBehaviour
 
     public eColor GetDotType()
     {
-        return _dotController.GetType();
+        return _dotController.GetDotType();
     }
 
     public void UpdateScore()

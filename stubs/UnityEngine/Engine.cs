@@ -179,7 +179,7 @@ namespace UnityEngine
         // one: with arg when it takes one parameter that fits it, else without arguments.
         internal static void Call(Component c, string name, object arg)
         {
-            Type type = ((object)c).GetType();
+            Type type = c.GetType();
             if (!methods.TryGetValue((type, name), out MethodInfo[] found))
             {
                 var list = new List<MethodInfo>();

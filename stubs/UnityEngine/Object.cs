@@ -34,7 +34,7 @@ namespace UnityEngine
             GameObject copy = CopyTree((GameObject)original, null, map, pairs);
             foreach (Component[] p in pairs)
             {
-                bool script = ((object)p[0]).GetType().Assembly != typeof(Object).Assembly;
+                bool script = p[0].GetType().Assembly != typeof(Object).Assembly;
                 CopyFields(p[0], p[1], !script, map);
             }
             copy.transform.position = position;
@@ -90,7 +90,7 @@ namespace UnityEngine
             {
                 if (c is Transform)
                     continue;
-                var n = (Component)Activator.CreateInstance(((object)c).GetType(), true);
+                var n = (Component)Activator.CreateInstance(c.GetType(), true);
                 n.gameObject = go;
                 go.comps.Add(n);
                 map[c] = n;
