@@ -114,8 +114,7 @@ public class SceneGameOver : Scene
         {
             sLvl += "" + _iTmpLvl;
         }
-        // Text id 10 is used for a win and 11 for a loss.
-        _appController.SetLocalizedText(_fntResult, sLvl + "\n",  (_bWin) ? 10 : 11);
+        _appController.SetLocalizedText(_fntResult, sLvl + "\n",  (_bWin) ? TextConfig._TEXT_WIN : TextConfig._TEXT_LOSE);
 
         reloadGraphics(_bWin);
         // The star total is read again here, since the play screen has just added to it.

@@ -82,8 +82,8 @@ public class SceneGamePause : Scene
     // (3.) set localized texts
     private void setLocalizedTexts()
     {
-        // Text id 2 is set once at Init and not refreshed on Show.
-        _appController.SetLocalizedText(_fntPause, 2);
+        // The pause text is set once at Init and not refreshed on Show.
+        _appController.SetLocalizedText(_fntPause, TextConfig._TEXT_PAUSE);
     }
 
     public override void Show()

@@ -72,7 +72,7 @@ public class SceneShop : Scene
 			Debug.Log("_fntTitle is null");
 			return;
 		}
-		_appController.SetLocalizedText(_fntTitle, 7);
+		_appController.SetLocalizedText(_fntTitle, TextConfig._TEXT_SHOP);
 	}
 
 	public void ReloadCharactersButtons()

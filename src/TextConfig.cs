@@ -41,7 +41,7 @@ public class TextConfig : MonoBehaviour
     public const int _TEXT_BEST_SCORE				= 12;
     public const int _TEXT_RULES					= 13;
     public const int _TEXT_UNLOCKED_ALL				= 14;
-    public const int _TEXT_ATCHIEVEMENT_ALL			= 15;
+    public const int _TEXT_ACHIEVEMENT_ALL			= 15;
     public const int _TEXT_LEVEL_LOCKED				= 16;
     public const int _TEXT_NO_STARS					= 17; 
     public const int _TEXT_TOTAL                    = 18;    	
@@ -112,7 +112,7 @@ public class TextConfig : MonoBehaviour
     /// <summary>
     /// Copies the per-language arrays into the table. The table size comes from the TextConfigData
     /// counts, not from the constants, so each source array needs at least _iTotalSupportLanguages
-    /// entries and _iTotoalTexts must be larger than every id written here.
+    /// entries and _iTotalTexts must be larger than every id written here.
     /// </summary>
     private void initVar()
     {
@@ -120,7 +120,7 @@ public class TextConfig : MonoBehaviour
         {
             Debug.Log("_configTexts: null");
         }
-        _sAllTexts = new string[_configTexts._iTotalSupportLanguages, _configTexts._iTotoalTexts];
+        _sAllTexts = new string[_configTexts._iTotalSupportLanguages, _configTexts._iTotalTexts];
 
         for ( int i = 0 ; i < _configTexts._iTotalSupportLanguages ; i++ )
         {
@@ -139,7 +139,7 @@ public class TextConfig : MonoBehaviour
             _sAllTexts[i,_TEXT_BEST_SCORE]                    	= _configTexts._sBestScore[i];
             _sAllTexts[i,_TEXT_RULES]                    	    = _configTexts._sRules[i];
             _sAllTexts[i,_TEXT_UNLOCKED_ALL]                    = _configTexts._sUnlockAllCharacters[i];
-            _sAllTexts[i,_TEXT_ATCHIEVEMENT_ALL]                = _configTexts._sAllAchievements[i];
+            _sAllTexts[i,_TEXT_ACHIEVEMENT_ALL]                = _configTexts._sAllAchievements[i];
             _sAllTexts[i,_TEXT_LEVEL_LOCKED]                    = _configTexts._sLevelLocked[i];
             _sAllTexts[i,_TEXT_NO_STARS]                        = _configTexts._sNoStars[i];
         }
@@ -263,19 +263,19 @@ public class TextConfig : MonoBehaviour
     /// Returns the number after the first '~', so "Pause~0.5" gives 0.5. With no suffix, or one
     /// that does not parse, the result is 0.
     /// </summary>
-    public float getTextHeight(int _iTmpIdx)
+    public float getTextHeight(int _iTxtIdx)
     {
         if ( !_bInited )
             init();
 
         float _fTmp   = 0f;
-        string _sTmp  = getFullString(_iTmpIdx);
+        string _sTmp  = getFullString(_iTxtIdx);
 
-        if ( !_iTmpIdx.Equals("NaN") )
+        if ( !_iTxtIdx.Equals("NaN") )
         {
             string[] _sTmpArray = _sTmp.Split('~');
             if ( _sTmpArray.Length > 1 )
-                float.TryParse(_sTmpArray[1].ToString(), out _fTmp);
+                float.TryParse(_sTmpArray[1], out _fTmp);
         }
 
         return _fTmp;

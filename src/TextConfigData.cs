@@ -5,7 +5,7 @@
 public class TextConfigData
 {
     public int _iTotalSupportLanguages = 7;
-    public int _iTotoalTexts = 18;
+    public int _iTotalTexts = TextConfig._TEXT_TOTAL;
 
     public string[] _sRestart = { "REŠTART~1.2", "RESTART~1.2", "NEUSTART~1.2", "REJOUER~1.2", "REINICIAR~1.2", "REINICIAR~1.2", "RICOMINCIA~1.2" };
     public string[] _sInstructions = { "INŠTRUKCIE~1.2", "INSTRUCTIONS~1.2", "ANLEITUNG~1.2", "INSTRUCTIONS~1.2", "INSTRUÇÕES~1.2", "INSTRUCCIONES~1.1", "ISTRUZIONI~1.2" };

@@ -31,7 +31,7 @@ public class RuleTests
         Assert.Equal(1.2f, texts.getTextHeight(TextConfig._TEXT_INSTRUCTIONS), 3);
         Assert.Equal("PAUSED", texts.getString(TextConfig._TEXT_PAUSE));
         Assert.Equal(0f, texts.getTextHeight(TextConfig._TEXT_PAUSE));
-        Assert.Equal("ALL ACHIEVEMENTS", texts.getString(TextConfig._TEXT_ATCHIEVEMENT_ALL));
+        Assert.Equal("ALL ACHIEVEMENTS", texts.getString(TextConfig._TEXT_ACHIEVEMENT_ALL));
     }
 
     [Fact]
