@@ -19,7 +19,7 @@ public class ExportLevels : MonoBehaviour
 	
 	#endregion
 
-	#region private_methodss
+	#region private_methods
 	
 	private void Start()
 	{
@@ -96,18 +96,16 @@ public class ExportLevels : MonoBehaviour
 	
 	private void createJSON(LevelConfig _configLevel, int _iLvlId)
 	{
-		String sJSON = String.Empty;
-		
-		sJSON = "[ ";
+		String sJSON = "[ ";
 		
 		// A level with no elements appends only "[ ", leaving that entry unclosed.
 		for (int iElement = 0; iElement < _configLevel._eElements.Length; iElement++)
 		{
-			// Every level except 200 ends with a comma and newline so the arrays join into valid
-			// JSON; level 200 closes the list.
+			// Every level except the last ends with a comma and newline so the arrays join into
+			// valid JSON; the last level closes the list.
 			if (iElement == _configLevel._eElements.Length - 1)
 			{
-				if (_iLvlId != 200)
+				if (_iLvlId != _iTotalLevels)
 				{
 					sJSON += (int) _configLevel._eElements[iElement] + "],\n";
 				}

@@ -52,7 +52,7 @@ public class Obstacle : MonoBehaviour
 		}
 		if( _components._eBrhavior[ 0 ] == eBehavior._eRandom ) {
 			// Random.Range(0, 1000) gives 0..999, so half of the rolls pick true.
-			_bLeftRotation = Random.Range(0, 1000) < 500 ? true : false;
+			_bLeftRotation = Random.Range(0, 1000) < 500;
 		}
 		if( _components._eBrhavior[ 0 ] == eBehavior._eMoveRight ) {
 			// Places the first part at a random x between -13 and 0. That is inside the -14.5..0

@@ -137,7 +137,7 @@ public class SceneShop : Scene
 		}
 	}
 
-	public void ShowEnoughtMoney()
+	public void ShowEnoughMoney()
 	{
 
 	}
