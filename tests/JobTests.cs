@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static AppController.eScenes;
 
-// One test per job of issue 5, through the example's scene and commands.
+// One test per job, through the example's scene and commands.
 [Collection("Engine")]
 public class JobTests
 {
