@@ -56,7 +56,7 @@ public class ButtonCharacter : Button
 		int _iParseID;
 		// The ID is the one-based number before the first dot of the GameObject name, so "3.X"
 		// gives 2. A non-numeric prefix parses as 0, giving -1.
-		int.TryParse(this.gameObject.name.Split(new char[1] { '.' } )[0], out _iParseID);
+		int.TryParse(this.gameObject.name.Split('.')[0], out _iParseID);
 		_iCharacterID = _iParseID - 1;
 	}
 

@@ -58,8 +58,8 @@ public class ButtonLevel : Button
 	private void initButtonProperty()
 	{
 		int _iParseID, _iParseName;
-		int.TryParse(this.gameObject.transform.parent.name.Split(new char[1] { '.' } )[0], out _iParseName);
-		int.TryParse(this.gameObject.name.Split(new char[1] { '.' } )[0], out _iParseID);
+		int.TryParse(this.gameObject.transform.parent.name.Split('.')[0], out _iParseName);
+		int.TryParse(this.gameObject.name.Split('.')[0], out _iParseID);
 		
 		_iLevelStage = _iParseName;
 		// Twenty levels per stage: a button "5.X" under parent "2.Y" is level 25.
