@@ -254,9 +254,7 @@ public class TextConfig : MonoBehaviour
             return _sTemp;
         }
 
-        _sTemp = _sAllTexts[_iDeviceLanguage,_iTxtIdx];
-
-        return _sTemp;
+        return _sAllTexts[_iDeviceLanguage,_iTxtIdx];
     }
 
     /// <summary>
